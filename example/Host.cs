@@ -23,7 +23,7 @@ public static class Host
             }
             catch (Exception e)
             {
-                // As in Unity's console: shown, and the scene goes on.
+                // As in Unity's console: shown; the scene goes on.
                 Console.WriteLine(e);
             }
             var food = GameObject.scene.FindAll(o => o.tag == "Food");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -21,9 +22,7 @@ public class AnimatorController : MonoBehaviour
         string[] splitString = parameter.Split(new char[] { ',', ';' });
 
         string paramName = splitString[0];
-        // Convert uses the current culture, so "1.5" parses as 1.5 only where '.' is the decimal
-        // mark.
-        float paramValue = (float)Convert.ToDouble(splitString[1]);
+        float paramValue = (float)Convert.ToDouble(splitString[1], CultureInfo.InvariantCulture);
 
         Debug.Log(paramName + " " + paramValue.ToString());
 

@@ -78,11 +78,12 @@ public class JobTests
     [Fact]
     public void AnimatorEventsReachEveryAnimator()
     {
-        Run("Animators SetFloat Speed,2");
-        Run("Animators SetInt Count;3");
+        System.Globalization.CultureInfo.CurrentCulture = new("de");
+        Run("Animators SetFloat Speed;2.5");
+        Run("Animators SetInt Count,3");
         Run("Animators SetBool On;true");
         Run("Animators SetTrigger Jump");
-        Assert.All(animators.animators, a => Assert.Equal("[Speed, 2] [Count, 3] [On, True] [Jump, True]", string.Join(" ", a.parameters)));
+        Assert.All(animators.animators, a => Assert.Equal("[Speed, 2,5] [Count, 3] [On, True] [Jump, True]", string.Join(" ", a.parameters)));
         Assert.Throws<IndexOutOfRangeException>(() => Run("Animators SetFloat Speed"));
         Assert.Throws<FormatException>(() => Run("Animators SetBool On,1"));
     }
